@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UltimateRopeLink : MonoBehaviour {
+
+	public bool ExtensibleKinematic = false;
+
+}

@@ -122,7 +122,6 @@ public class ballcontrol : MonoBehaviour
                 break;
             case 2:
                 style1.normal.textColor = Color.black;
-                Tomekencount = 0;
                 count = 0;
                 if (Input.GetMouseButtonDown(0))
                 {

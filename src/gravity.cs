@@ -83,6 +83,7 @@ public class gravity : MonoBehaviour {
 		CamMat.m21 = 2.0f*CamRot.y*CamRot.z-2.0f*CamRot.w*CamRot.x;
 		
 		CamMat.m22 = 1.0f-2.0f*CamRot.x*CamRot.x-2.0f*CamRot.y*CamRot.y;
+		CamMat.m33 = 1.0f;
 
 		
 		// The inverse maps accelerometer readings from camera-relative axes into world axes before

@@ -34,8 +34,9 @@ public class Scene
         control.oozara = Add("oozara", multiTarget);
         control.kozara = Add("kozara", multiTarget);
         control.tyuzara = Add("tyuzara", multiTarget);
-        tomekencont spike = Add("ken", multiTarget).AddComponent<tomekencont>();
-        spike.tomeken = ball;
+        GameObject ken = Add("ken", multiTarget);
+        tomekencont spike = ken.AddComponent<tomekencont>();
+        spike.tomeken = ken;
         spike.ball = ball;
         control.StartTime = 30;
         control.tomecounter = 30;

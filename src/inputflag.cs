@@ -26,6 +26,7 @@ public class inputflag : MonoBehaviour
     {
         CamTra = target.transform.position;
         CamTrazero = target.transform.position;
+        CamRotzero = target.transform.rotation;
 
 
 
@@ -66,8 +67,6 @@ public class inputflag : MonoBehaviour
 
         Rotf.y = CamRot.y - CamRotzero.y;
 
-        // CamRotzero starts as the default quaternion, so the first frame's difference is taken
-        // from y = 0.
         CamRotzero = CamRot;
 
         // Counts each frame where rotation y changed by more than 0.8 since the previous frame.

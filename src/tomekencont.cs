@@ -24,7 +24,7 @@ public class tomekencont : MonoBehaviour {
     void OnTriggerEnter(Collider collision)
     {
 
-        if (collision.gameObject == tomeken)
+        if (collision.gameObject == ball)
         {
             ball.rigidbody.velocity = Vector3.zero;
             ball.rigidbody.angularVelocity = Vector3.zero;
@@ -36,7 +36,7 @@ public class tomekencont : MonoBehaviour {
     void OnTriggerExit(Collider collision)
     {
 
-        if (collision.gameObject == tomeken)
+        if (collision.gameObject == ball)
         {
             // Resetting tomecount on exit lets the next landing score again.
             ball.GetComponent<ballcontrol>().TomekenF = false;

@@ -33,7 +33,7 @@ public class gravity : MonoBehaviour {
 	
 	void Update () {
 		Gravity();
-		GameObject target=GameObject.Find("MultiTarget/Sphere").gameObject ;
+		GameObject target=GameObject.Find("MultiTarget/Sphere");
 		CamPos = GameObject.Find("ARCamera").transform.position;
 		CamRot = GameObject.Find("ARCamera").transform.rotation;
 

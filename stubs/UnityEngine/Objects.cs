@@ -27,7 +27,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; }
-        public GameObject gameObject { get { return this; } }
         public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
         public T AddComponent<T>() where T : Component, new()

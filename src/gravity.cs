@@ -59,7 +59,7 @@ public class gravity : MonoBehaviour {
 		zeroCam.z = CamPosN.z-CamPos.z;
 		CamPosN.z = CamPos.z;
 		
-		CamRot2 = GameObject.Find("ARCamera").transform.rotation; ;
+		CamRot2 = GameObject.Find("ARCamera").transform.rotation;
 		CamRotDel.x = CamRot2.x - CamRot.x;
 		
 		
@@ -97,7 +97,7 @@ public class gravity : MonoBehaviour {
 		Grav.y = 9.8f*(Acc.x*CamMat.m10 + Acc.y*CamMat.m11 + -1.0f*Acc.z*CamMat.m12);
 		Grav.z = 9.8f*(Acc.x*CamMat.m20 + Acc.y*CamMat.m21 + -1.0f*Acc.z*CamMat.m22);
 		
-		Physics.gravity = new Vector3(Grav.x,Grav.y,Grav.z);
+		Physics.gravity = Grav;
 		Acc2 = Input.acceleration.magnitude;
 
 
